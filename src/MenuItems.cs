@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// An empty type with no members; nothing here uses it.
+/// </summary>
+public class MenuItems {
+}
