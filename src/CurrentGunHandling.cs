@@ -231,7 +231,7 @@ public class CurrentGunHandling : MonoBehaviour {
 		HUD._instance.weaponDisplay.GetComponent<Image> ().sprite = HUD._instance.gunDisplay;
 		print ("++++++ " + selectedGun);
 		// The gun being returned to is refilled to the full ammo total before it reappears.
-		guns [selectedGun].GetComponent<Gun>().Clip = totalGunBullets;
+		guns [defaultGun].GetComponent<Gun>().Clip = totalGunBullets;
 		// Blocks any further swap back to the launcher for the rest of the level.
 		canChange = false;
 	}

@@ -85,6 +85,11 @@ public class FPSInputController : MonoBehaviour
 		isHide =false;
 
 		GunView = GameObject.Find("GunView");
+		touchMove = new TouchScreenVal(new Rect(0, 0, Screen.width / 2, Screen.height));
+		touchShoot = new TouchScreenVal(new Rect(Screen.width / 2, 0, Screen.width / 2, Screen.height / 2));
+		touchZoom = new TouchScreenVal(new Rect(Screen.width / 2, Screen.height / 2, Screen.width / 2, Screen.height / 2));
+		ShootingBtn = GameObject.Find("ShootingBtn").GetComponent<GUITexture>();
+		ZommingBtn = GameObject.Find("ZommingBtn").GetComponent<GUITexture>();
 		
 		ResetTimer();
 	}

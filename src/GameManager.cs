@@ -513,6 +513,7 @@ public class GameManager : MonoBehaviour
 		{
 				victoryAnimation.SetActive (true);
 				fadeBg.SetActive (true);
+				ChangeCamera ();
 				Invoke ("Tutorial1Ads", 1f);
 				UnityEngine.MonoBehaviour.print ("Tutorial ads aftr victory animation::");
 		}

@@ -48,4 +48,8 @@ public class ShipTank : MonoBehaviour {
 		StopCoroutine("CheckAnimations");
 		StartCoroutine("CheckAnimations");
 	}
+
+	void ShakeScreen(){
+		Camera.main.GetComponent<CameraShakeNew>().shakeDuration = 0.5f;
+	}
 }

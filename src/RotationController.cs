@@ -1,0 +1,15 @@
+using UnityEngine;
+
+/// <summary>
+/// Turns the aim pivot by the drag while enabled, scaled by the saved "sensitivity".
+/// </summary>
+public class RotationController : MonoBehaviour {
+
+	public Transform pivot;
+
+	void Update () {
+		float sensitivity = PlayerPrefs.GetFloat ("sensitivity");
+		Vector3 angles = pivot.localEulerAngles;
+		pivot.localEulerAngles = new Vector3 (angles.x - Input.GetAxis ("Mouse Y") * sensitivity, angles.y + Input.GetAxis ("Mouse X") * sensitivity, 0f);
+	}
+}
