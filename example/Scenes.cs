@@ -30,8 +30,12 @@ public static class Scenes
 	public static GameObject Obj (string name, GameObject parent = null, bool active = true)
 	{
 		GameObject go = new GameObject (name);
-		if (parent != null)
+		// Placed at its parent's origin, as in a scene file.
+		if (parent != null) {
 			go.transform.parent = parent.transform;
+			go.transform.localPosition = Vector3.zero;
+			go.transform.localRotation = Quaternion.identity;
+		}
 		go.SetActive (active);
 		return go;
 	}
@@ -164,6 +168,7 @@ public static class Scenes
 		settings.totalMoneyTxt = Label ("Coins", canvas);
 		settings.dot = new GameObject ("Dot", typeof(RectTransform));
 		settings.dot.transform.parent = canvas.transform;
+		settings.dot.transform.localPosition = new Vector3 (0, -100, 0);
 		settings.dotPos = new float[] { -210, -150, -90, -30, 30, 90, 150, 210 };
 		Button ("Plus", canvas, settings.SensisitivityPlus);
 		Button ("Minus", canvas, settings.SensisitivityMinus);
