@@ -157,6 +157,7 @@ public static class Levels
 		gm.ContinueTutorialBtn = Button ("ContinueTutorial", intro2, level == 3 ? (Action)gm.ContinueLauncherTutorial : gm.ContinueGameAfterTutoril);
 		gm.ContinueTutorialBtn.SetActive (false);
 		gm.levelIntroText2 = Typer ("introText2", intro2, gm.ContinueTutorialBtn);
+		gm.levelIntroText2.text = level == 3 ? "Heavy vehicles ahead: switch to the rocket launcher to destroy them." : "Drag to aim, hold the shoot button to fire and tap the zoom button for a closer look.";
 		gm.level4Popup = Obj ("Level4PopUp", null, false);
 		Label ("Level4Text", gm.level4Popup, "Enemies are well armed here: take cover and aim for the head.");
 		Button ("ContinueLevel4", gm.level4Popup, gm.ContinueLevel4);
@@ -194,8 +195,8 @@ public static class Levels
 			TrainMovement ride = Add<TrainMovement> (trainObj);
 			trainObj.tag = "enemiesTrain";
 			ride.target = Obj ("TrainEnd").transform;
-			ride.target.position = new Vector3 (0, 0, 5000);
-			ride.reachTime = 8f;
+			ride.target.position = new Vector3 (0, 0, 40);
+			ride.reachTime = 3f;
 			ride.Helicopter = heli;
 			ride.jeep = Obj ("Jeep", null, false);
 			ride.allEnemies = groups;
