@@ -99,6 +99,16 @@ public static class Scenes
 		Add<NavigateBack> (Obj ("NavigateBack"));
 	}
 
+	// What every screen of the menus holds: camera, canvas, button handlers, music and back key.
+	static GameObject MenuScene (out ButtonCanvasEvents events)
+	{
+		GameObject canvas = Canvas ();
+		events = Events ();
+		MenuMusic ();
+		NavigateBack ();
+		return canvas;
+	}
+
 	public static GameObject Canvas ()
 	{
 		Camera ();
@@ -131,11 +141,9 @@ public static class Scenes
 
 	static void Menu ()
 	{
-		GameObject canvas = Canvas ();
+		ButtonCanvasEvents events;
+		GameObject canvas = MenuScene (out events);
 		Obj ("TweenCamera").tag = "TweenCamera";
-		ButtonCanvasEvents events = Events ();
-		MenuMusic ();
-		NavigateBack ();
 		MainMenu menu = Add<MainMenu> (Obj ("MainMenu"));
 		menu.title = Label ("Title", canvas, "Aerial Strike").gameObject;
 		menu.playBtn = Button ("Play", canvas, events.LoadPlay);
@@ -160,10 +168,8 @@ public static class Scenes
 
 	static void Settings ()
 	{
-		GameObject canvas = Canvas ();
-		ButtonCanvasEvents events = Events ();
-		MenuMusic ();
-		NavigateBack ();
+		ButtonCanvasEvents events;
+		GameObject canvas = MenuScene (out events);
 		Settings settings = Add<Settings> (Obj ("Settings"));
 		settings.totalMoneyTxt = Label ("Coins", canvas);
 		settings.dot = new GameObject ("Dot", typeof(RectTransform));
@@ -187,10 +193,8 @@ public static class Scenes
 
 	static void Store ()
 	{
-		GameObject canvas = Canvas ();
-		ButtonCanvasEvents events = Events ();
-		MenuMusic ();
-		NavigateBack ();
+		ButtonCanvasEvents events;
+		GameObject canvas = MenuScene (out events);
 		Store store = Add<Store> (Obj ("Store"));
 		store.totalMoneyTxt = Label ("Coins", canvas);
 		store.BuyPrices = new Text[7];
@@ -205,10 +209,8 @@ public static class Scenes
 
 	static void LevelSelection ()
 	{
-		GameObject canvas = Canvas ();
-		ButtonCanvasEvents events = Events ();
-		MenuMusic ();
-		NavigateBack ();
+		ButtonCanvasEvents events;
+		GameObject canvas = MenuScene (out events);
 		LevelSelection selection = Add<LevelSelection> (Obj ("LevelSelection"));
 		selection.totalCoinsTxt = Label ("Coins", canvas);
 		selection.levels = new GameObject[20];
@@ -235,10 +237,8 @@ public static class Scenes
 
 	static void GunSelection ()
 	{
-		GameObject canvas = Canvas ();
-		ButtonCanvasEvents events = Events ();
-		MenuMusic ();
-		NavigateBack ();
+		ButtonCanvasEvents events;
+		GameObject canvas = MenuScene (out events);
 		GunSelection selection = Add<GunSelection> (Obj ("GunSelection"));
 		selection.totalMoneyTxt = Label ("Coins", canvas);
 		for (int i = 1; i <= 5; i++) {

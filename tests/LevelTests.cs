@@ -54,6 +54,10 @@ public class LevelTests : GameTest
 		Run ("load Level3", "click Continue", "click ContinueTutorial");
 		Assert.True (Find ("LauncherHelp"));
 		Assert.False (HUD._instance.shootButton.raycastTarget);
+		Run ("click GunChange");
+		Assert.False (Find ("LauncherHelp"));
+		Assert.True (HUD._instance.shootButton.raycastTarget);
+		Assert.Equal (1, PlayerPrefs.GetInt ("onTimeLauncer"));
 		Run ("load Level4", "wait 0.1");
 		Assert.Equal ("", Text ("levelName"));
 		Run ("click Continue");
@@ -138,10 +142,11 @@ public class LevelTests : GameTest
 	[Fact]
 	public void LauncherFiresItsRocketsThenHandsBackAFullGun ()
 	{
-		Arrive ("Level3");
-		Run ("click ContinueTutorial", "wait 5", "click GunChange");
-		Assert.Equal (1, PlayerPrefs.GetInt ("onTimeLauncer"));
-		Assert.False (Find ("LauncherHelp"));
+		PlayerPrefs.SetInt ("onTimeLauncer", 1);
+		Arrive ("Level5");
+		Run ("drag 300 0");
+		Fire (0.5f);
+		Run ("drag -300 0", "click GunChange");
 		Assert.Equal (5, Guns.selectedGun);
 		Assert.Equal ("3/3", Text ("Bullets"));
 		Assert.True (Find ("Cursor2"));
