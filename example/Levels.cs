@@ -135,10 +135,7 @@ public static class Levels
 		Button ("Resume", pause.pausePage, pause.ClosePause);
 		Button ("Restart", pause.pausePage, pause.LoadLoadedLevel);
 		Button ("Home", pause.pausePage, pause.LoadHome);
-		MusicMute music = Add<MusicMute> (pause.pausePage);
-		GameObject musicBtn = Button ("Music", pause.pausePage, music.MusicCheck);
-		music.musicOnTxt = Label ("MusicOn", musicBtn, "Music on");
-		music.musicOffTxt = Label ("MusicOff", musicBtn, "Music off");
+		MusicToggle (pause.pausePage);
 		GameObject quitObj = Obj ("QuitIngame");
 		QuitIngame quit = Add<QuitIngame> (quitObj);
 		quit.quitPage = Obj ("QuitPage", quitObj);

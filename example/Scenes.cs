@@ -109,6 +109,14 @@ public static class Scenes
 		return canvas;
 	}
 
+	public static void MusicToggle (GameObject parent)
+	{
+		MusicMute music = Add<MusicMute> (Obj ("MusicMute"));
+		GameObject musicBtn = Button ("Music", parent, music.MusicCheck);
+		music.musicOnTxt = Label ("MusicOn", musicBtn, "Music on");
+		music.musicOffTxt = Label ("MusicOff", musicBtn, "Music off");
+	}
+
 	public static GameObject Canvas ()
 	{
 		Camera ();
@@ -182,10 +190,7 @@ public static class Scenes
 		GameObject soundBtn = Button ("Sound", canvas, sound.SoundCheck);
 		sound.soundOnTxt = Label ("SoundOn", soundBtn, "Sound on");
 		sound.SoundOffTxt = Label ("SoundOff", soundBtn, "Sound off");
-		MusicMute music = Add<MusicMute> (Obj ("MusicMute"));
-		GameObject musicBtn = Button ("Music", canvas, music.MusicCheck);
-		music.musicOnTxt = Label ("MusicOn", musicBtn, "Music on");
-		music.musicOffTxt = Label ("MusicOff", musicBtn, "Music off");
+		MusicToggle (canvas);
 		Button ("Store", canvas, events.LoadStore);
 		Button ("Back", canvas, events.LoadBack);
 		BgFadeObj (canvas);
