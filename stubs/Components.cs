@@ -179,8 +179,8 @@ namespace UnityEngine
 			bool found = false;
 			foreach (GameObject go in EngineHost.objects)
 				if (go && go.activeInHierarchy && (layerMask & (1 << go.layer)) != 0)
-					foreach (SphereCollider s in go.GetComponentsInChildren<SphereCollider> ())
-						if (s.gameObject == go) {
+					foreach (Component component in go.components)
+						if (component is SphereCollider s && !s.destroyed) {
 							Vector3 scale = go.transform.lossyScale;
 							float r = s.radius * Math.Max (Math.Abs (scale.x), Math.Max (Math.Abs (scale.y), Math.Abs (scale.z)));
 							Vector3 oc = origin - go.transform.TransformPoint (s.center);
