@@ -50,8 +50,8 @@ public class LevelSelection : MonoBehaviour {
 	}
 	
 	void CheckLocks(){
-		// levelsL and levels need at least "unlockLevels" entries, or indexing throws.
-		for(int i=0; i<PlayerPrefs.GetInt("unlockLevels"); i++){
+		// "unlockLevels" is one past the last level won, so it stops at the last level button.
+		for(int i=0; i<PlayerPrefs.GetInt("unlockLevels") && i<levels.Length; i++){
 			levelsL[i].SetActive(false);
 			levels[i].GetComponent<Image>().raycastTarget = true;
 		}

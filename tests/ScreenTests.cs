@@ -158,6 +158,11 @@ public class ScreenTests : GameTest
 		Assert.False (Find ("Level3").transform.GetChild (0).gameObject.activeSelf);
 		Assert.False (Find ("Level4").GetComponent<Image> ().raycastTarget);
 		Assert.True (Find ("Level4").transform.GetChild (0).gameObject.activeSelf);
+		// A level 20 win saves one past the last level button.
+		PlayerPrefs.SetInt ("unlockLevels", 21);
+		Run ("load LevelSelection", "wait 0.1");
+		Assert.True (Find ("Level20").GetComponent<Image> ().raycastTarget);
+		Assert.False (Find ("Level20").transform.GetChild (0).gameObject.activeSelf);
 	}
 
 	[Fact]
