@@ -58,6 +58,8 @@ public static class Levels
 		string[] areas = Areas (level);
 		foreach (string s in new[] { "bgSound", "helicopterSound", "ambiance", "enemyAlertSound", "enemyFire1", "enemyFire2" })
 			Add<AudioSource> (Obj (s));
+		foreach (string s in new[] { "bgSound", "helicopterSound", "ambiance" })
+			Add<MusicBgCheck> (GameObject.Find (s));
 
 		GameManager gm = Add<GameManager> (Obj ("GameManager"));
 		GameObject heli = gm.mainHelicopter = Obj ("Helicopter");

@@ -262,6 +262,7 @@ public static class Scenes
 		selection.refillPopUp = RefillPopUp (canvas);
 		Button ("Play", canvas, events.LoadGame);
 		Button ("Back", canvas, events.AllBackButtons);
+		Button ("Home", canvas, events.LoadMenu);
 		BgFadeObj (canvas);
 	}
 

@@ -26,6 +26,11 @@ public class ScreenTests : GameTest
 	[Fact]
 	public void SceneButtonsFadeTheBackgroundClickOnlyWithSoundOnAndLoadTheirScenes ()
 	{
+		Run ("load GunSelection", "wait 0.2");
+		Assert.Contains ("[sound] buttonSound", Run ("click Home"));
+		Assert.True (Find ("BgFadeObj").GetComponent<Image> ().canvasAlpha > 0f);
+		Run ("wait 0.5");
+		Assert.Equal ("Menu", Scene);
 		string printed = Run ("click Settings");
 		Assert.Contains ("[sound] buttonSound", printed);
 		Assert.True (Find ("BgFadeObj").GetComponent<Image> ().canvasAlpha > 0f);
@@ -299,8 +304,16 @@ public class ScreenTests : GameTest
 		Assert.Contains ("[sound stopped] MenuBgSound", printed);
 		Assert.False (Find ("MusicOn").GetComponent<Text> ().enabled);
 		Assert.True (Find ("MusicOff").GetComponent<Text> ().enabled);
+		string[] levelMusic = { "[sound] bgSound", "[sound] helicopterSound", "[sound] ambiance" };
+		printed = Run ("load Level5");
+		foreach (string music in levelMusic)
+			Assert.DoesNotContain (music, printed);
+		Run ("load Settings", "wait 0.5");
 		Assert.Contains ("[sound] MenuBgSound", Run ("click Music"));
-		Run ("click Sound");
+		printed = Run ("load Level5");
+		foreach (string music in levelMusic)
+			Assert.Contains (music, printed);
+		Run ("load Settings", "wait 0.5", "click Sound");
 		Assert.Equal (1, PlayerPrefs.GetInt ("soundKey"));
 		Assert.True (Find ("SoundOff").GetComponent<Text> ().enabled);
 		Assert.False (Find ("SoundOn").GetComponent<Text> ().enabled);
