@@ -47,9 +47,9 @@ public static class Levels
 		return new Vector3 (0, Height, AreaSpacing * area);
 	}
 
-	static Vector3 Ahead (float bearing)
+	static Vector3 Ahead (float bearing, float distance = EnemyDistance)
 	{
-		return new Vector3 ((float)Math.Sin (bearing * Mathf.Deg2Rad), 0, (float)Math.Cos (bearing * Mathf.Deg2Rad)) * EnemyDistance;
+		return new Vector3 ((float)Math.Sin (bearing * Mathf.Deg2Rad), 0, (float)Math.Cos (bearing * Mathf.Deg2Rad)) * distance;
 	}
 
 	public static void Build (int level)
@@ -288,25 +288,38 @@ public static class Levels
 		BodyRotateSegmentEnemy body = Add<BodyRotateSegmentEnemy> (enemy);
 		body.segment = Obj ("UpperBody", enemy).transform;
 		body.enabled = false;
-		Transform mark = Obj (name + "Cover", area).transform;
-		mark.position = spot;
-		mark.localEulerAngles = new Vector3 (0, yRot - 60f, 0);
+		// Marks stand on the enemy's own bearing, so aiming along it hits the enemy wherever it goes.
+		Func<string, float, float, Transform> mark = (markName, distance, yaw) => {
+			Transform t = Obj (name + markName, area).transform;
+			t.position = point + Ahead (bearing, distance);
+			t.localEulerAngles = new Vector3 (0, yaw, 0);
+			return t;
+		};
 		if (kind == 'H') {
+			// Paces between two marks, runs in to cover at the alert, then walks on from cover to cover.
 			EnemyHiding hiding = Add<EnemyHiding> (enemy);
-			hiding.target1 = hiding.target2 = hiding.runningTarget = mark;
+			hiding.target1 = mark ("Patrol1", 29f, yRot - 60f);
+			hiding.target2 = mark ("Patrol2", 31f, yRot - 60f);
+			hiding.runningTarget = mark ("Cover", 27f, yRot);
 			hiding.speed = 2f;
 			hiding.rotationSpeed = 2f;
 			hiding.yRot = yRot;
-			hiding.totalAreas = 1;
-			hiding.wayPointList = hiding.wayPointListArea2 = hiding.wayPointListArea3 = new Transform[0];
+			hiding.totalAreas = 3;
+			hiding.wayPointList = new[] { mark ("Way1", 28f, yRot) };
+			hiding.area1TweenObj = mark ("Cover1", 29f, yRot).gameObject;
+			// Update walks once more in the frame an area's list ends, which steps past the first
+			// point of the next list; with a single point there the enemy would stay in cover.
+			hiding.wayPointListArea2 = hiding.wayPointListArea3 = new[] { mark ("Way2", 26f, yRot), mark ("Way3", 25f, yRot) };
+			hiding.area2TweenObj = mark ("Cover2", 24f, yRot).gameObject;
+			hiding.area3TweenObj = mark ("Cover3", 26f, yRot).gameObject;
 		} else if (kind == 'M') {
 			EnemyMachineGun gunner = Add<EnemyMachineGun> (enemy);
-			gunner.target1 = mark;
+			gunner.target1 = mark ("Cover", EnemyDistance, yRot - 60f);
 			gunner.speed = 2;
 			gunner.yRot = yRot;
 		} else {
 			EnemyHideShoot hider = Add<EnemyHideShoot> (enemy);
-			hider.target = mark;
+			hider.target = mark ("Cover", 26f, yRot);
 			hider.speed = 2;
 			hider.yRot = yRot;
 		}

@@ -184,15 +184,33 @@ public class LevelTests : GameTest
 		PlayerPrefs.SetInt ("onTimeLauncer", 1);
 		Arrive ("Level3");
 		Run ("click ContinueTutorial", "wait 5", "drag 300 0");
+		Transform hiding = Find ("EnemyHiding").transform;
 		string printed = Run ("press Shoot", "release Shoot", "wait 1.6");
-		Assert.True (Find ("EnemyHiding").GetComponent<BodyRotateSegmentEnemy> ().enabled);
+		Assert.True (hiding.GetComponent<BodyRotateSegmentEnemy> ().enabled);
 		Assert.True (Camera.main.GetComponent<CameraShakeNew> ().shakeDuration > 0f);
+		Assert.Equal (Find ("EnemyHidingCover").transform.position, hiding.position);
 		Run ("wait 0.6");
 		Assert.Equal (Vector3.zero, Camera.main.transform.localPosition);
-		printed += Run ("wait 2.5");
-		Assert.Equal (150f, Find ("EnemyHiding").transform.localEulerAngles.y, 0);
+		printed += Run ("wait 2.7");
+		Assert.Equal (150f, hiding.localEulerAngles.y, 0);
 		Assert.Contains ("[sound] enemyFire1", printed);
 		Assert.Equal ("97", Text ("Health"));
+		// After each burst it walks on to its next cover and fires again.
+		Run ("wait 14.5");
+		Assert.Equal (Find ("EnemyHidingCover1").transform.position, hiding.position);
+		Assert.Contains ("[sound] enemyFire1", Run ("wait 20"));
+		Assert.NotEqual (Find ("EnemyHidingCover1").transform.position, hiding.position);
+		// The next area's hide-shoot enemy runs to its cover at the alert.
+		Run ("drag -300 0");
+		Kill ();
+		Run ("drag -100 0");
+		Kill ();
+		Run ("wait 4.5");
+		Transform hider = Find ("EnemyHideShoot").transform;
+		Vector3 spawn = hider.position;
+		Run ("press Shoot", "release Shoot", "wait 3");
+		Assert.NotEqual (spawn, hider.position);
+		Assert.True (Vector3.Distance (hider.position, Find ("EnemyHideShootCover").transform.position) <= 1f);
 	}
 
 	[Fact]
