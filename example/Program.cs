@@ -56,6 +56,15 @@ public static class ConsoleHost
 		case "click":
 		case "press":
 		case "release":
+			// Where the scene has no button of that name, press and release hold an input button (Jump).
+			if (w [0] != "click" && !EngineHost.objects.Exists (go => go.name == arg && go.GetComponent<ButtonWire> () != null)) {
+				if (w [0] == "press")
+					Input.buttonsHeld.Add (arg);
+				else
+					Input.buttonsHeld.Remove (arg);
+				EngineHost.Frame ();
+				break;
+			}
 			ButtonWire b = FindButton (arg);
 			if (b != null) {
 				Action handler = w [0] == "click" ? b.onClick : w [0] == "press" ? b.onDown : b.onUp;

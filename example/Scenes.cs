@@ -25,6 +25,8 @@ public static class Scenes
 		}
 		EngineHost.RegisterScene ("TutorialHelp1", () => Levels.Build (0));
 		EngineHost.RegisterScene ("TutorialHelp2", () => Levels.Build (0));
+		EngineHost.RegisterScene ("FPSControls", FPSControls);
+		EngineHost.RegisterScene ("OrbitView", OrbitView);
 	}
 
 	public static GameObject Obj (string name, GameObject parent = null, bool active = true)
@@ -341,5 +343,35 @@ public static class Scenes
 		complete.starSound = new AudioClip { name = "starSound" };
 		Button ("Next", canvas, complete.OnNext);
 		BgFadeObj (canvas);
+	}
+
+	// The two scenes below are never loaded by the game: they place the components its levels
+	// don't, as a designer would.
+	static void FPSControls ()
+	{
+		GameObject player = Obj ("PlayerN");
+		GameObject cam = Camera ("MainCamera", "Main Camera", player);
+		Add<GunHanddle> (player);
+		GameObject g = Obj ("Gun", player);
+		Gun gun = Add<Gun> (g);
+		gun.Clip = gun.ClipSize = 10;
+		gun.GunMuzzle = Obj ("Muzzle", g, false);
+		Add<BulletPointRayCast> (g);
+		Add<GUITexture> (Obj ("ShootingBtn")).pixelInset = new Rect (100, 100, 80, 80);
+		Add<GUITexture> (Obj ("ZommingBtn")).pixelInset = new Rect (100, 300, 80, 80);
+		Add<FPSInputController> (player).GetComponent<FPSController> ().cameraPivot = cam.transform;
+	}
+
+	static void OrbitView ()
+	{
+		Obj ("Local Player");
+		GameObject view = Obj ("View");
+		OrbitCamera orbit = Add<OrbitCamera> (Obj ("Orbit"));
+		orbit._camera = view.transform;
+		orbit.rotOffset = new Vector3 (0, 0, -10);
+		orbit.rayOffset = new Vector3 (0, 1, 0);
+		orbit.camY = 2f;
+		orbit.checkMack.value = -1;
+		Add<SphereCollider> (Obj ("Wall")).transform.position = new Vector3 (0, 1.5f, -5);
 	}
 }
