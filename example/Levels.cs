@@ -56,10 +56,14 @@ public static class Levels
 	{
 		bool train = Array.IndexOf (subway, level) >= 0;
 		string[] areas = Areas (level);
-		foreach (string s in new[] { "bgSound", "helicopterSound", "ambiance", "enemyAlertSound", "enemyFire1", "enemyFire2" })
-			Add<AudioSource> (Obj (s));
-		foreach (string s in new[] { "bgSound", "helicopterSound", "ambiance" })
-			Add<MusicBgCheck> (GameObject.Find (s));
+		string[] sources = { "bgSound", "helicopterSound", "ambiance", "enemyAlertSound", "enemyFire1", "enemyFire2" };
+		for (int i = 0; i < sources.Length; i++) {
+			GameObject source = Obj (sources [i]);
+			Add<AudioSource> (source);
+			// The first three are the level's music.
+			if (i < 3)
+				Add<MusicBgCheck> (source);
+		}
 
 		GameManager gm = Add<GameManager> (Obj ("GameManager"));
 		GameObject heli = gm.mainHelicopter = Obj ("Helicopter");
