@@ -311,9 +311,8 @@ public static class Levels
 			hiding.totalAreas = 3;
 			hiding.wayPointList = new[] { mark ("Way1", 28f, yRot) };
 			hiding.area1TweenObj = mark ("Cover1", 29f, yRot).gameObject;
-			// Update walks once more in the frame an area's list ends, which steps past the first
-			// point of the next list; with a single point there the enemy would stay in cover.
-			hiding.wayPointListArea2 = hiding.wayPointListArea3 = new[] { mark ("Way2", 26f, yRot), mark ("Way3", 25f, yRot) };
+			hiding.wayPointListArea2 = new[] { mark ("Way2", 26f, yRot) };
+			hiding.wayPointListArea3 = new[] { mark ("Way3", 25f, yRot) };
 			hiding.area2TweenObj = mark ("Cover2", 24f, yRot).gameObject;
 			hiding.area3TweenObj = mark ("Cover3", 26f, yRot).gameObject;
 		} else if (kind == 'M') {

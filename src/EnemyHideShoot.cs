@@ -78,6 +78,11 @@ public class EnemyHideShoot : MonoBehaviour
     this.Myself.GetComponent<Animator>().SetTrigger("hurt");
     // Stopping by name works only because the coroutine was started by name.
     this.StopCoroutine("StartShooting");
+    // An enemy already in its shooting cycle starts it again; a running one starts on arrival.
+    if (isReached && !isRunning)
+    {
+        this.StartCoroutine("StartShooting");
+    }
 
 }
 IEnumerator StartShooting ()

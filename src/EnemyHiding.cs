@@ -192,7 +192,8 @@ public class EnemyHiding : MonoBehaviour
 			
 			// Only the block whose area matches acts; area ++ inside a block means later blocks in
 			// the same call see the new area, but with currentWayPoint reset to 0 their end checks
-			// fail unless a list is empty.
+			// fail unless a list is empty. targetWayPoint is cleared with it, so the next area's
+			// first point is filled in.
 			if(currentWayPoint < wayPointList.Length && area == 1 && isChanging == true)
 			{
 				targetWayPoint = wayPointList[currentWayPoint];	
@@ -205,6 +206,7 @@ public class EnemyHiding : MonoBehaviour
 				area ++;
 				print("changed to  area "+ area);
 				currentWayPoint = 0;
+				targetWayPoint = null;
 				
 				// Both tweens take 1 second with no delay while the burst waits shootStartTime
 				// (2.5 s) before firing.
@@ -233,6 +235,7 @@ public class EnemyHiding : MonoBehaviour
 				area ++;
 				print("changed to  area "+ area);
 				currentWayPoint = 0;
+				targetWayPoint = null;
 				iTween.MoveTo(gameObject, iTween.Hash("x", area2TweenObj.transform.position.x, "y",  area2TweenObj.transform.position.y, "z",  area2TweenObj.transform.position.z, "time", 1, "delay", 0, "easetype", "easeOutExpo"));
 				iTween.RotateTo(gameObject, iTween.Hash("x", area2TweenObj.transform.eulerAngles.x, "y",  area2TweenObj.transform.eulerAngles.y, "z",  area2TweenObj.transform.eulerAngles.z, "time", 1, "delay", 0, "easetype", "easeOutExpo"));
 				
@@ -263,6 +266,7 @@ public class EnemyHiding : MonoBehaviour
 				}
 				print("changed to  area "+ area);
 				currentWayPoint = 0;
+				targetWayPoint = null;
 				iTween.MoveTo(gameObject, iTween.Hash("x", area3TweenObj.transform.position.x, "y",  area3TweenObj.transform.position.y, "z",  area3TweenObj.transform.position.z, "time", 1, "delay", 0, "easetype", "easeOutExpo"));
 				iTween.RotateTo(gameObject, iTween.Hash("x", area3TweenObj.transform.eulerAngles.x, "y",  area3TweenObj.transform.eulerAngles.y, "z",  area3TweenObj.transform.eulerAngles.z, "time", 1, "delay", 0, "easetype", "easeOutExpo"));
 				
@@ -357,11 +361,6 @@ public class EnemyHiding : MonoBehaviour
 		HUD._instance.HurtPlayer(GameManager.PlayerHurtValueForEnemies);
 		yield return new WaitForSeconds(0.2f);	
 		Myself.GetComponent<Animator>().SetTrigger("hide");
-		GetComponentInChildren<EnemyShoot>().Shoot();
-		if(PlayerPrefs.GetInt("soundKey") == 0)
-		{
-			GameObject.Find ("enemyFire1").GetComponent<AudioSource>().Play ();
-		}
 		
 		yield return new WaitForSeconds(5);	
 		Myself.GetComponent<Animator>().SetTrigger("shoot");

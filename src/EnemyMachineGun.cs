@@ -65,12 +65,14 @@ public class EnemyMachineGun : MonoBehaviour
 			Myself.GetComponent<Animator>().SetTrigger("shootIdle");
 			
 			GetComponent<BodyRotateSegmentEnemy>().enabled = true;
-			// Exact float comparison; shooting starts only once the yaw equals yRot exactly, which
-			// the Lerp below may take many frames to reach.
-			if(transform.eulerAngles.y == yRot )
+			// Shooting starts once the yaw is within 1 degree of yRot, which the Lerp below
+			// approaches but may never reach exactly.
+			if(Mathf.Abs(Mathf.DeltaAngle(transform.eulerAngles.y, yRot)) <= 1)
 			{
 				isRunning = false;
 				
+				// A burst loop started by the alert on the way is replaced, not doubled.
+				StopCoroutine("StartShooting");
 				StartCoroutine("StartShooting");
 				
 			}

@@ -132,15 +132,15 @@ public class FPSInputController : MonoBehaviour
 		if(Gamepause ==false)
 		{
 			Input.multiTouchEnabled = true;
-			// For each active touch the inner loop tests every touch index, so a button press
-			// registers once per touch on screen, not once per frame.
+			// For each active touch the inner loop picks out that same touch by its finger, so a
+			// button press registers once, at the position of the finger that began it.
 			foreach(Touch touch in Input.touches)
 			{
 				for(int i = 0;i<Input.touchCount;++i)
 				{
 					// Only the Began phase fires, so holding a finger on the button does not keep
 					// shooting through this path.
-					if(touch.phase == TouchPhase.Began)
+					if(touch.phase == TouchPhase.Began && Input.GetTouch(i).fingerId == touch.fingerId)
 					{
 						if(ShootingBtn.GetScreenRect().Contains(Input.GetTouch(i).position))
 						{

@@ -523,11 +523,10 @@ public class LevelComplete : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// The switch is on selectedLevel-1, so level 2 pays 1000 and level 1 pays nothing. Level 21
-	/// would pay 10000.
+	/// Level 1 pays 1000, rising to 10000 for level 20; other levels pay nothing.
 	/// </summary>
 	void CurrentLevelReward(){
-		switch(LevelSelection.selectedLevel-1){
+		switch(LevelSelection.selectedLevel){
 		case 1: rewardForLevel = 1000; break;
 		case 2: rewardForLevel = 2000; break;
 		case 3: rewardForLevel = 3000; break;
@@ -555,13 +554,13 @@ public class LevelComplete : MonoBehaviour {
 		Application.OpenURL("https://play.google.com/store/apps/developer?id=Sample+Studio");
 	}
 	/// <summary>
-	/// Pays 500 coins only when ratenew is 1, and it pays on every call. RateClicked stops the
-	/// popup from showing again.
+	/// Pays 500 coins only when ratenew is 1, and only before the first rating. RateClicked also
+	/// stops the popup from showing again.
 	/// </summary>
 	public void Rateus()
 	{
 
-		if(GameConfigs2015.ratenew==1)
+		if(GameConfigs2015.ratenew==1 && PlayerPrefs.GetInt("RateClicked")==0)
 		{
 			PlayerPrefs.SetInt("totalMoney", (PlayerPrefs.GetInt("totalMoney")) + 500);
 		}

@@ -44,7 +44,7 @@ public class RefillEnergyPopUp : MonoBehaviour {
 					UnityEngine.GameObject.Find("EnergyBar").GetComponent<TotalEnergy>().AssignHealth();
 				}
 			};
-			Advertisement.Show(null,options);
+			Advertisement.Show("rewardedVideo",options);
 		}
 		print ("watch video");
 	}
@@ -54,8 +54,8 @@ public class RefillEnergyPopUp : MonoBehaviour {
 		{
 			
 			PlayerPrefs.SetInt("totalMoney",PlayerPrefs.GetInt("totalMoney")-1000);
-			// Sets energy to exactly 2 instead of adding to it.
-			PlayerPrefs.SetInt("NoOfEnergies",2);
+			// Fills the energy to the full 10, as the button's "EnergyFull" then says.
+			PlayerPrefs.SetInt("NoOfEnergies",10);
 			if (Application.loadedLevelName=="GunSelection") {
 				GunSelection._instance.totalMoneyTxt.text = PlayerPrefs.GetInt("totalMoney").ToString ();
 			}

@@ -92,6 +92,7 @@ public class Timer : MonoBehaviour
 
 	public void StopTimer ()
 	{
+		CancelInvoke ("CountDown");
 		Seconds = 0;
 		Minutes = 0;
 	}

@@ -162,6 +162,7 @@ namespace UnityEngine
 		public const float Deg2Rad = 0.01745329f;
 		public static float Clamp (float v, float min, float max) { return v < min ? min : v > max ? max : v; }
 		public static float Clamp01 (float v) { return Clamp (v, 0f, 1f); }
+		public static float Abs (float v) { return Math.Abs (v); }
 		public static float Round (float v) { return (float)Math.Round (v, MidpointRounding.ToEven); }
 		public static int CeilToInt (float v) { return (int)Math.Ceiling (v); }
 		public static float Repeat (float t, float length) { float r = t - (float)Math.Floor (t / length) * length; return r >= length ? 0f : r; }

@@ -198,8 +198,10 @@ public class LevelTests : GameTest
 		// After each burst it walks on to its next cover and fires again.
 		Run ("wait 14.5");
 		Assert.Equal (Find ("EnemyHidingCover1").transform.position, hiding.position);
-		Assert.Contains ("[sound] enemyFire1", Run ("wait 20"));
-		Assert.NotEqual (Find ("EnemyHidingCover1").transform.position, hiding.position);
+		Assert.Contains ("[sound] enemyFire1", Run ("wait 10"));
+		Assert.Equal (Find ("EnemyHidingCover2").transform.position, hiding.position);
+		Run ("wait 10");
+		Assert.Equal (Find ("EnemyHidingCover3").transform.position, hiding.position);
 		// The next area's hide-shoot enemy runs to its cover at the alert.
 		Run ("drag -300 0");
 		Kill ();
@@ -211,6 +213,31 @@ public class LevelTests : GameTest
 		Run ("press Shoot", "release Shoot", "wait 3");
 		Assert.NotEqual (spawn, hider.position);
 		Assert.True (Vector3.Distance (hider.position, Find ("EnemyHideShootCover").transform.position) <= 1f);
+	}
+
+	[Fact]
+	public void AHideShootEnemyHitWhileFiringFiresAgain ()
+	{
+		Arrive ("Level1");
+		Kill ();
+		Run ("drag -100 0", "wait 1", "press Shoot", "release Shoot");
+		Assert.Equal ("100", Text ("Health"));
+		Run ("wait 5");
+		Assert.Equal ("99", Text ("Health"));
+	}
+
+	[Fact]
+	public void AMachineGunnerSentToItsCoverFiresOnceTurnedInOneBurstLoop ()
+	{
+		Arrive ("Level1");
+		Find ("EnemyMachineGun").GetComponent<EnemyMachineGun> ().isRunning = true;
+		Assert.Contains ("[sound] enemyFire2", Run ("wait 5"));
+		// The burst loop that the alert starts on the way is replaced on arrival, not doubled.
+		Arrive ("Level1");
+		Run ("drag 300 0");
+		Find ("EnemyMachineGun").GetComponent<EnemyMachineGun> ().isRunning = true;
+		Run ("press Shoot", "release Shoot", "wait 3");
+		Assert.Equal (14, Run ("wait 8").Split ("[sound] enemyFire2").Length - 1);
 	}
 
 	[Fact]
@@ -287,7 +314,7 @@ public class LevelTests : GameTest
 		Assert.Equal ("LevelCompleted", Scene);
 		Assert.Equal ("7", Text ("Kills"));
 		Assert.Equal ("1", Text ("Headshots"));
-		Assert.Equal ("400", Text ("Reward"));
+		Assert.Equal ("1400", Text ("Reward"));
 		Assert.Equal ("0:" + Timer.Seconds.ToString ("00"), Text ("Time"));
 	}
 

@@ -76,6 +76,7 @@ public class ScreenTests : GameTest
 		int coins = PlayerPrefs.GetInt ("totalMoney");
 		Assert.Contains ("[url] market://details?id=com.example.aerialstrikemission", Run ("click RateUs"));
 		Assert.Equal (coins, PlayerPrefs.GetInt ("totalMoney"));
+		PlayerPrefs.SetInt ("RateClicked", 0);
 		GameConfigs2015.ratenew = 1;
 		Run ("click RateUs");
 		Assert.Equal (coins + 500, PlayerPrefs.GetInt ("totalMoney"));
@@ -108,7 +109,7 @@ public class ScreenTests : GameTest
 		PlayerPrefs.SetInt ("totalMoney", 100);
 		LevelSelection.selectedLevel = 5;
 		printed = Run ("load LevelCompleted");
-		Assert.Contains ("[play games] submitScore leaderboard_total_coins 4100", printed);
+		Assert.Contains ("[play games] submitScore leaderboard_total_coins 4600", printed);
 		Assert.Contains ("unlockAchievement achievement_first_mission", printed);
 		Assert.Contains ("unlockAchievement achievement_5_missions", printed);
 		Assert.DoesNotContain ("achievement_10_missions", printed);
@@ -235,7 +236,7 @@ public class ScreenTests : GameTest
 	}
 
 	[Fact]
-	public void RefillCostsThousandCoinsForTwoEnergiesElseOpensTheStore ()
+	public void RefillCostsThousandCoinsForAFullBarElseOpensTheStore ()
 	{
 		PlayerPrefs.SetInt ("energyAssignKey", 1);
 		PlayerPrefs.SetInt ("NoOfEnergies", 1);
@@ -247,9 +248,11 @@ public class ScreenTests : GameTest
 		Assert.Contains ("[toast] Successfully you gained +1 energy", printed);
 		Assert.Equal ("2/10", Text ("Energies"));
 		Run ("click RefillWithCoins");
-		Assert.Equal (2, PlayerPrefs.GetInt ("NoOfEnergies"));
+		Assert.Equal (10, PlayerPrefs.GetInt ("NoOfEnergies"));
+		Assert.Equal ("10/10", Text ("Energies"));
 		Assert.Equal ("500", Text ("Coins"));
 		Assert.False (Find ("RefillPopUp"));
+		PlayerPrefs.SetInt ("NoOfEnergies", 3);
 		Run ("click AddEnergy", "click RefillWithCoins", "wait 0.1");
 		Assert.Equal ("Store", Scene);
 		PlayerPrefs.SetInt ("NoOfEnergies", 10);
@@ -350,8 +353,8 @@ public class ScreenTests : GameTest
 		Assert.Equal ("6", Text ("Kills"));
 		Assert.Equal ("1", Text ("Headshots"));
 		Assert.Equal ("1:05", Text ("Time"));
-		Assert.Equal ("1300", Text ("Reward"));
-		Assert.Equal ("1350", Text ("Coins"));
+		Assert.Equal ("2300", Text ("Reward"));
+		Assert.Equal ("2350", Text ("Coins"));
 		Assert.Equal (3, PlayerPrefs.GetInt ("level2stars"));
 		Run ("wait 1.1");
 		Assert.True (Find ("Star1"));
