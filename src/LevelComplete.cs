@@ -91,7 +91,7 @@ public class LevelComplete : MonoBehaviour {
 		iTween.ScaleTo(shareBtn.gameObject, iTween.Hash("x", 1.1, "y", 1.1, "time", 0.7, "delay", 0, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.pingPong));
 		
 		// The leaderboard gets the running coin total, not this level's score.
-		Prime31.PlayGameServices.submitScore(GSConfig.LeaderBoardID, (long)PlayerPrefs.GetInt("totalMoney"), string.Empty);
+		Prime31.PlayGameServices.submitScore(GSConfig.LeaderBoardID, PlayerPrefs.GetInt("totalMoney"), string.Empty);
 		Invoke("ShowAd", 1f);
 		StartCoroutine("ShowStar");
 		GSConfig.CheckAchievments();

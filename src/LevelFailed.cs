@@ -50,9 +50,9 @@ public class LevelFailed : MonoBehaviour {
 		
 		// The range 0 to 3: 3 falls to the default, which matches case 0 except for a trailing
 		// space.
-		num = Random.Range(0, 4);
+		failedTextNum = Random.Range(0, 4);
 		
-		switch(num){
+		switch(failedTextNum){
 
 		case 0 : levelFailedTxt.text = "Battle Lost!";
 				levelFailedTxt2.text = "Failing is simply the opportunity!\nto begin again."; break;
@@ -122,7 +122,7 @@ public class LevelFailed : MonoBehaviour {
 		}
 	}
 	
-	int num;
+	int failedTextNum;
 
 	/// <summary>
 	/// Goes through the Loading scene, which reads Loading.nextlevel.

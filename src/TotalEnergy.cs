@@ -33,6 +33,6 @@ public class TotalEnergy : MonoBehaviour {
 		
 		
 		// The fill is the fraction of the maximum: 7 of 10 gives 0.7.
-		energyBar.fillAmount =  ((float) PlayerPrefs.GetInt("NoOfEnergies"))/((float) maxEnergy);
+		energyBar.fillAmount =  (float) PlayerPrefs.GetInt("NoOfEnergies") / maxEnergy;
 	}
 }
