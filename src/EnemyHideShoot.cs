@@ -21,7 +21,7 @@ public class EnemyHideShoot : MonoBehaviour
     {
         if (Myself == null)
         {
-            Myself = this.gameObject.transform;
+            Myself = gameObject.transform;
 
         }
 
@@ -32,7 +32,7 @@ public class EnemyHideShoot : MonoBehaviour
     void Update()
     {
         // isAlert makes the run trigger fire only once per enemy.
-        if (GameManager.sendAlert && !(isAlert))
+        if (GameManager.sendAlert && !isAlert)
         {
             isAlert = true;
             isRunning = true;
@@ -53,35 +53,35 @@ public class EnemyHideShoot : MonoBehaviour
         if (distance <= 1 && isRunning)
         {
             isReached = true;
-            this.Myself.GetComponent<Animator>().SetTrigger("shootIdle");
-            this.GetComponent<BodyRotateSegmentEnemy>().enabled = true;
+            Myself.GetComponent<Animator>().SetTrigger("shootIdle");
+            GetComponent<BodyRotateSegmentEnemy>().enabled = true;
             // Shooting starts only once the yaw is within 1 degree below yRot, while the lerp
             // keeps turning toward it.
-            if (transform.transform.localEulerAngles.y <= yRot){
-            if (transform.transform.localEulerAngles.y >= yRot - 1)
+            if (transform.localEulerAngles.y <= yRot){
+            if (transform.localEulerAngles.y >= yRot - 1)
             {
                 
                 
                 isRunning = false;
-                this.StartCoroutine("StartShooting");
+                StartCoroutine("StartShooting");
             }
             }
 
 
-        this.transform.localRotation = Quaternion.Lerp(transform.localRotation, Quaternion.Euler(transform.localEulerAngles.x, yRot, transform.localEulerAngles.z), Time.deltaTime * speed);
+        transform.localRotation = Quaternion.Lerp(transform.localRotation, Quaternion.Euler(transform.localEulerAngles.x, yRot, transform.localEulerAngles.z), Time.deltaTime * speed);
         }
 }
     public void HurtAndShootAgain()
 {
     // A hurt enemy waits 2 seconds before its next cycle; the first cycle waits 0.
     shootStartTime = 2;
-    this.Myself.GetComponent<Animator>().SetTrigger("hurt");
+    Myself.GetComponent<Animator>().SetTrigger("hurt");
     // Stopping by name works only because the coroutine was started by name.
-    this.StopCoroutine("StartShooting");
+    StopCoroutine("StartShooting");
     // An enemy already in its shooting cycle starts it again; a running one starts on arrival.
     if (isReached && !isRunning)
     {
-        this.StartCoroutine("StartShooting");
+        StartCoroutine("StartShooting");
     }
 
 }
@@ -89,42 +89,42 @@ IEnumerator StartShooting ()
 {
 
             yield return new WaitForSeconds(shootStartTime);
-            this.Myself.GetComponent<Animator>().SetTrigger("shoot");
-            this.GetComponentInChildren<EnemyShoot>().Shoot();
+            Myself.GetComponent<Animator>().SetTrigger("shoot");
+            GetComponentInChildren<EnemyShoot>().Shoot();
             yield return new WaitForSeconds(1);
-            this.Myself.GetComponent<Animator>().SetTrigger("shoot");
-            this.GetComponentInChildren<EnemyShoot>().Shoot();
+            Myself.GetComponent<Animator>().SetTrigger("shoot");
+            GetComponentInChildren<EnemyShoot>().Shoot();
             yield return new WaitForSeconds(1);
-            this.Myself.GetComponent<Animator>().SetTrigger("shoot");
-            this.GetComponentInChildren<EnemyShoot>().Shoot();
+            Myself.GetComponent<Animator>().SetTrigger("shoot");
+            GetComponentInChildren<EnemyShoot>().Shoot();
             // Only some shots damage the player: three HurtPlayer calls per cycle.
             HUD._instance.HurtPlayer(GameManager.PlayerHurtValueForEnemies);
             yield return new WaitForSeconds(1);
-            this.Myself.GetComponent<Animator>().SetTrigger("hide");
+            Myself.GetComponent<Animator>().SetTrigger("hide");
             yield return new WaitForSeconds(8);
-            this.Myself.GetComponent<Animator>().SetTrigger("shoot");
-            this.GetComponentInChildren<EnemyShoot>().Shoot();
+            Myself.GetComponent<Animator>().SetTrigger("shoot");
+            GetComponentInChildren<EnemyShoot>().Shoot();
             HUD._instance.HurtPlayer(GameManager.PlayerHurtValueForEnemies);
             yield return new WaitForSeconds(1);
-            this.Myself.GetComponent<Animator>().SetTrigger("shoot");
-            this.GetComponentInChildren<EnemyShoot>().Shoot();
+            Myself.GetComponent<Animator>().SetTrigger("shoot");
+            GetComponentInChildren<EnemyShoot>().Shoot();
 
         yield return new WaitForSeconds(1);
-        this.Myself.GetComponent<Animator>().SetTrigger("shoot");
-        this.GetComponentInChildren<EnemyShoot>().Shoot();
+        Myself.GetComponent<Animator>().SetTrigger("shoot");
+        GetComponentInChildren<EnemyShoot>().Shoot();
         HUD._instance.HurtPlayer(GameManager.PlayerHurtValueForEnemies);
         yield return new WaitForSeconds(1);
 
 
-        this.Myself.GetComponent<Animator>().SetTrigger("reload");
+        Myself.GetComponent<Animator>().SetTrigger("reload");
         yield return new WaitForSeconds(2);
 
 
 
 
 
-        this.StopCoroutine("StartShooting");
+        StopCoroutine("StartShooting");
         // Restarts itself for an endless cycle of about 16 seconds plus shootStartTime.
-        this.StartCoroutine("StartShooting");
+        StartCoroutine("StartShooting");
     }
     }

@@ -114,10 +114,10 @@ public class EnemyHiding : MonoBehaviour
 			Myself.GetComponent<Animator>().SetTrigger("shootIdle");
 
 			GetComponent<BodyRotateSegmentEnemy>().enabled = true;
-			if(transform.transform.localEulerAngles.y <= yRot )
+			if(transform.localEulerAngles.y <= yRot )
 			{
 				
-				if(transform.transform.localEulerAngles.y >= yRot- 1)
+				if(transform.localEulerAngles.y >= yRot- 1)
 				{
 					isRunning = false;
 					StartCoroutine("StartShooting");

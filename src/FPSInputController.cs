@@ -202,7 +202,7 @@ public class FPSInputController : MonoBehaviour
 					Screen.height * 0.5f - buttonHeight * -0.478f, buttonHeight,buttonHeight), ShootingBt);
 		}
 
-		myStyle.font = this.myFont;
+		myStyle.font = myFont;
 		myStyle.normal.textColor = Color.cyan;
 		myStyle.fontSize =35;
 		

@@ -515,7 +515,7 @@ public class GameManager : MonoBehaviour
 				fadeBg.SetActive (true);
 				ChangeCamera ();
 				Invoke ("Tutorial1Ads", 1f);
-				UnityEngine.MonoBehaviour.print ("Tutorial ads aftr victory animation::");
+				print ("Tutorial ads aftr victory animation::");
 		}
 
 		//**********************Tutorial 1 methods**************************

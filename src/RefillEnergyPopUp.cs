@@ -29,7 +29,7 @@ public class RefillEnergyPopUp : MonoBehaviour {
 		}
 	}
 	public void ClosePopUp(){
-		this.gameObject.SetActive(false);
+		gameObject.SetActive(false);
 		refillPopUpIsShowing=false;
 	}
 	public void WatchVideoToFillEnergy(){
@@ -41,7 +41,7 @@ public class RefillEnergyPopUp : MonoBehaviour {
 				if (result.ToString() == "Finished"){
 					PlayerPrefs.SetInt("NoOfEnergies",PlayerPrefs.GetInt("NoOfEnergies")+1);
 					gameConfigs.mee.jarToast("Successfully you gained +1 energy");
-					UnityEngine.GameObject.Find("EnergyBar").GetComponent<TotalEnergy>().AssignHealth();
+					GameObject.Find("EnergyBar").GetComponent<TotalEnergy>().AssignHealth();
 				}
 			};
 			Advertisement.Show("rewardedVideo",options);
@@ -64,7 +64,7 @@ public class RefillEnergyPopUp : MonoBehaviour {
 			}
 			print("refill with cash");
 			go.GetComponentInChildren<UnityEngine.UI.Text>().text="EnergyFull";
-			UnityEngine.GameObject.Find("EnergyBar").GetComponent<TotalEnergy>().AssignHealth();
+			GameObject.Find("EnergyBar").GetComponent<TotalEnergy>().AssignHealth();
 			ClosePopUp();
 		}
 		else{
