@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Components a designer adds to a scene (J39, J40), in the example's scenes FPSControls and OrbitView.</summary>
+/// <summary>Components a designer adds to a scene, in the example's scenes FPSControls and OrbitView.</summary>
 public class ControlTests : GameTest
 {
 	[Fact]

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>The levels and tutorials (J24 to J38), played by typed commands.</summary>
+/// <summary>The levels and tutorials, played by typed commands.</summary>
 public class LevelTests : GameTest
 {
 	static string Scene { get { return Application.loadedLevelName; } }

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>The screens outside the levels (J2 to J23), driven by typed commands.</summary>
+/// <summary>The screens outside the levels, driven by typed commands.</summary>
 public class ScreenTests : GameTest
 {
 	static string Scene { get { return Application.loadedLevelName; } }
