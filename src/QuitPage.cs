@@ -22,13 +22,13 @@ public class QuitPage : MonoBehaviour {
 	}
 	public void ShowPage(){
 		
-		quitPage.gameObject.transform.localScale = new Vector3 (1, 1, 1);
+		quitPage.gameObject.transform.localScale = Vector3.one;
 		quitIsShowing = true;
 		print ("showing");
 	}
 	public void HidePage(){
 		
-		quitPage.gameObject.transform.localScale = new Vector3 (0, 0, 0);
+		quitPage.gameObject.transform.localScale = Vector3.zero;
 		quitIsShowing = false;
 		print ("hiding");
 	}
